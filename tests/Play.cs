@@ -31,3 +31,35 @@ static class Play
 		if (!Host.Click(name)) throw new System.InvalidOperationException("no active object named " + name);
 	}
 }
+
+/// <summary>The player in a level: closes the dialogue with taps and keeps the chicken level.</summary>
+static class Player
+{
+	static readonly Vector2 empty = new Vector2(-1000, -1000);
+
+	public static void Tap() { Host.Touch(empty); }
+
+	/// <summary>Loads the level with the weapon chosen, taps through the dialogue until released.</summary>
+	public static void Enter(int level, int weapon, params string[] savedKeys)
+	{
+		GameManager.weaponSelected = weapon;
+		Play.Start(level.ToString(), savedKeys);
+		for (int i = 0; i < 40 && !GameManager.gameStarted; i++)
+		{
+			Tap();
+			Host.Run(0.3f);
+		}
+	}
+
+	/// <summary>Taps whenever the chicken is below its start height, for that many seconds or
+	/// until the round ends.</summary>
+	public static void Fly(float seconds)
+	{
+		Transform chicken = Play.Find("Chicken").transform;
+		for (int frames = 0; frames < seconds * 60 && !GameManager.gameWin && !GameManager.gameLost; frames++)
+		{
+			if (chicken.position.y < 0) { Tap(); frames++; }
+			else Host.Frame();
+		}
+	}
+}
