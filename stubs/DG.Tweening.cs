@@ -75,7 +75,7 @@ namespace DG.Tweening.Core
 			return t;
 		}
 
-		public static void Update(float deltaTime)
+		internal static void Update(float deltaTime)
 		{
 			foreach (Tween t in tweens.ToArray())
 			{
@@ -84,7 +84,7 @@ namespace DG.Tweening.Core
 			}
 		}
 
-		public static void Clear() { tweens.Clear(); }
+		internal static void Clear() { tweens.Clear(); }
 	}
 }
 

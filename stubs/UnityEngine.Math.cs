@@ -108,10 +108,6 @@ namespace UnityEngine
 		public static Color yellow { get { return new Color(1, 0.92f, 0.016f, 1); } }
 		public static Color green { get { return new Color(0, 1, 0, 1); } }
 		public static Color red { get { return new Color(1, 0, 0, 1); } }
-		public static bool operator ==(Color a, Color b) { return a.r == b.r && a.g == b.g && a.b == b.b && a.a == b.a; }
-		public static bool operator !=(Color a, Color b) { return !(a == b); }
-		public override bool Equals(object o) { return o is Color c && c == this; }
-		public override int GetHashCode() { return HashCode.Combine(r, g, b, a); }
 	}
 
 	/// <summary>A bit per layer.</summary>

@@ -11,15 +11,7 @@ public class LevelTests
 	static void SetHealth(float x) { Bar.localScale = new Vector3(x, 1, 1); }
 
 	/// <summary>A shot with that tag flies into the enemy.</summary>
-	static void Hit(string tag)
-	{
-		var shot = new GameObject("test shot") { tag = tag, layer = Scenes.ChickenShots };
-		shot.AddComponent<Rigidbody2D>().gravityScale = 0;
-		shot.AddComponent<BoxCollider2D>().size = new Vector2(0.2f, 0.2f);
-		shot.transform.position = Play.Find("enemy").transform.position;
-		Host.Run(0.05f);
-		Object.Destroy(shot);
-	}
+	static void Hit(string tag) { Play.Shoot("enemy", tag, Scenes.ChickenShots); }
 
 	/// <summary>The last hit: the bar falls to 0.05.</summary>
 	static void Kill()

@@ -13,16 +13,7 @@ public class LoseTests
 		Assert.True(GameManager.gameLost);
 	}
 
-	/// <summary>A projectile with that tag flies into the chicken.</summary>
-	static void HitChicken(string tag)
-	{
-		var shot = new GameObject("test shot") { tag = tag, layer = Scenes.EnemyShots };
-		shot.AddComponent<Rigidbody2D>().gravityScale = 0;
-		shot.AddComponent<BoxCollider2D>().size = new Vector2(0.2f, 0.2f);
-		shot.transform.position = Play.Find("Chicken").transform.position;
-		Host.Run(0.1f);
-		Object.Destroy(shot);
-	}
+	static void HitChicken(string tag) { Play.Shoot("Chicken", tag, Scenes.EnemyShots); }
 
 	[Fact]
 	public void AHitEndsTheRoundAndTheRestarterReplaysTheLevel()
@@ -134,10 +125,7 @@ public class LoseTests
 	{
 		Player.Enter(level, 0);
 		Play.Find("healthBar").transform.localScale = new Vector3(0.05f, 1, 1);
-		var shot = new GameObject("test shot") { tag = "bullet", layer = Scenes.ChickenShots };
-		shot.AddComponent<Rigidbody2D>().gravityScale = 0;
-		shot.AddComponent<BoxCollider2D>();
-		shot.transform.position = Play.Find("enemy").transform.position;
+		Play.Shoot("enemy", "bullet", Scenes.ChickenShots);
 		Host.Run(3f);
 		Assert.True(GameManager.gameWin);
 	}

@@ -26,6 +26,17 @@ static class Play
 
 	public static int Scene { get { return UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex; } }
 
+	/// <summary>A shot with that tag and layer flies into the named object.</summary>
+	public static void Shoot(string target, string tag, int layer)
+	{
+		var shot = new GameObject("test shot") { tag = tag, layer = layer };
+		shot.AddComponent<Rigidbody2D>().gravityScale = 0;
+		shot.AddComponent<BoxCollider2D>().size = new Vector2(0.2f, 0.2f);
+		shot.transform.position = Find(target).transform.position;
+		Host.Run(0.1f);
+		Object.Destroy(shot);
+	}
+
 	public static void Click(string name)
 	{
 		if (!Host.Click(name)) throw new System.InvalidOperationException("no active object named " + name);
