@@ -70,9 +70,6 @@ namespace UnityEngine
 			Quaternion r = q * new Quaternion(v.x, v.y, v.z, 0) * new Quaternion(-q.x, -q.y, -q.z, q.w);
 			return new Vector3(r.x, r.y, r.z);
 		}
-
-		/// <summary>The angle about z in degrees, for the 2D rotations the game makes.</summary>
-		internal float zAngle { get { return (float)(2 * Math.Atan2(z, w) * Mathf.Rad2Deg); } }
 	}
 
 	public static class Mathf
