@@ -33,9 +33,6 @@ public class E8Bullet : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Rerolled each frame, giving an interval between 0.7 and 1.2 s.
-        waitBetweenShot = Random.Range(.7f, 1.2f);
-
         timer = timer + Time.deltaTime;
 
         if (timer >= waitBetweenShot)
@@ -43,6 +40,8 @@ public class E8Bullet : MonoBehaviour
             // The timer resets even when no shot is fired, so firing resumes a full interval
             // later.
             timer = 0f;
+            // The next interval is drawn here, between 0.7 and 1.2 s.
+            waitBetweenShot = Random.Range(.7f, 1.2f);
             if (enemy.enemyAlive && enemyRB.isKinematic == false)
             {
                 shoot();

@@ -51,13 +51,12 @@ public class L9Bullet : MonoBehaviour
         // they come from a later frame.
         waitTime = Random.Range(.6f, 1.2f);
 
-        waitBetweenShot = Random.Range(0.6f, 1.2f);
-
         timer = timer + Time.deltaTime;
 
         if (timer >= waitBetweenShot && enemy.enemyAlive && enemyRB.isKinematic == false)
         {
             timer = 0f;
+            waitBetweenShot = Random.Range(0.6f, 1.2f);
             StartCoroutine("shoot");
         }
 

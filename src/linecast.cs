@@ -1,6 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 
 public class linecast : MonoBehaviour
 {
@@ -28,9 +29,9 @@ public class linecast : MonoBehaviour
 		
 		
 		
-		// A fresh check coroutine starts on every frame the line is empty, so several can run at
-		// once.
-		if (hit.collider == null)
+		// Until the level is won, a fresh check coroutine starts on every frame the line is empty,
+		// so several can run at once; only the first to find it still empty wins.
+		if (hit.collider == null && !GameManager.gameWin)
 		{
 			//Check for barells in a group over some time, not every fraime		
 			StartCoroutine ("CheckCollider");
@@ -38,20 +39,21 @@ public class linecast : MonoBehaviour
 		
 	}
 	/// <summary>
-	/// The line is tested again after 0.1 s, and the level counts as won only if it is still empty.
+	/// The line is tested again after 0.1 s, and the level counts as won only if it is still empty
+	/// and not won already.
 	/// </summary>
 	IEnumerator CheckCollider (){
 		yield return new WaitForSeconds (0.1f);
 
-		if (hit.collider == null) {
+		if (hit.collider == null && !GameManager.gameWin) {
 			GameManager.gameWin = true;
 			slepice.isKinematic = true;
 			slepice.velocity = new Vector2 (0, 0);
 			activateWeapon.ActivateWeapon (8);
 			yield return new WaitForSeconds (1f);
 			cleared.Move ();
-			// The win always records "l1Done", whichever scene this runs in.
-			PlayerPrefs.SetString ("l1Done", "ok");
+			// The win records "l<build index>Done" for the scene it runs in.
+			PlayerPrefs.SetString ("l" + SceneManager.GetActiveScene ().buildIndex + "Done", "ok");
 		}
 	}
 }

@@ -30,13 +30,12 @@ public class magicBullet : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        waitBetweenShot = Random.Range(.7f, 1.2f);
-
         timer = timer + Time.deltaTime;
 
         if (timer >= waitBetweenShot)
         {
             timer = 0f;
+            waitBetweenShot = Random.Range(.7f, 1.2f);
             // enemy.rb is assigned in EnemyScript.Start, so this depends on that Start having run.
             if (enemy.enemyAlive && enemy.rb.isKinematic == false)
             {

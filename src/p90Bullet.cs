@@ -80,8 +80,8 @@ public class p90Bullet : MonoBehaviour
 	}
 	void shoot () 
 	{
-		// The alive check sits here because the burst timer itself ignores hero state.
-		if(slepice.slepiceAlive) {
+		// The hero checks sit here because the burst timer itself ignores hero state.
+		if(slepice.slepiceAlive && !slepice.slepiceRB.isKinematic) {
 			clone = Instantiate (bullet, transform.position, transform.rotation);
 			clone.AddForce (Vector2.right * bulletSpeed);
 			clone.tag = "bullet";

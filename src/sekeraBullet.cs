@@ -15,15 +15,14 @@ public class sekeraBullet : MonoBehaviour
 	}
 	// Update is called once per frame
 	void Update () {
-		// The shot interval is redrawn every frame, so the effective interval is whichever draw
-		// first falls below the accumulated time, between 0.8 and 1.2 seconds.
-		waitBetweenShot = Random.Range (0.8f,1.2f);
 		timer = timer + Time.deltaTime;
 		// Shots are held while the enemy body is kinematic or the enemy is dead; the timer keeps
 		// running meanwhile.
 		if(timer >= waitBetweenShot && enemy.enemyAlive && !enemyRB.isKinematic) 
 		{
 			timer = 0;
+			// The next interval is drawn at each shot, between 0.8 and 1.2 seconds.
+			waitBetweenShot = Random.Range (0.8f,1.2f);
 			shoot ();
 		}
         if (!enemy.enemyAlive && clone != null)

@@ -27,13 +27,13 @@ public class sipBullet : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
     {
-        // The interval is redrawn each frame from 0.7 to 1.2 seconds.
-        waitBetweenShot = Random.Range(0.7f, 1.2f);
 		timer = timer + Time.deltaTime;
 
 		if(timer >= waitBetweenShot)
 		{
 			timer = 0;
+            // The next interval is drawn here, from 0.7 to 1.2 seconds.
+            waitBetweenShot = Random.Range(0.7f, 1.2f);
             // In the scene named "level8" this block and the next both run, so two arrows leave
             // per interval there.
             if (levelName == "level8" && enemy.enemyAlive && !enemyRB.isKinematic)

@@ -140,7 +140,7 @@ public class uziBullet : MonoBehaviour
     /// </summary>
     void shoot()
     {
-        if (slepice.slepiceAlive)
+        if (slepice.slepiceAlive && !slepice.slepiceRB.isKinematic)
         {
             // Clone the bullet prefab and set its position and rotation based on the gun's transform.
             clone = Instantiate(bullet, transform.position, transform.rotation) as Rigidbody2D;
