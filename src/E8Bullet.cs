@@ -76,7 +76,7 @@ public class E8Bullet : MonoBehaviour
         // 0.5), up and to the left.
         Vector3 direction = (Quaternion.AngleAxis(Sipangle, Vector3.forward) * Vector3.right);
 
-        clone = Instantiate(sip, transform.position, transform.rotation) as Rigidbody2D;
+        clone = Instantiate(sip, transform.position, transform.rotation);
         clone.AddForce(direction * bulletSpeed);
         clone.gravityScale = gravity;
 

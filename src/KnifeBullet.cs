@@ -52,7 +52,7 @@ public class KnifeBullet : MonoBehaviour
 
     IEnumerator shoot()
     {
-        clone = Instantiate(knife, transform.position, transform.rotation) as Rigidbody2D;
+        clone = Instantiate(knife, transform.position, transform.rotation);
         clone.AddForce(Vector2.left * bulletSpeed);
         clone.tag = "knife";
         Destroy(clone.gameObject, 3f);
@@ -60,7 +60,7 @@ public class KnifeBullet : MonoBehaviour
         // The second knife uses the same force, so the two fly 0.2 s apart.
         yield return new WaitForSeconds(.2f);
 
-        clone = Instantiate(knife, transform.position, transform.rotation) as Rigidbody2D;
+        clone = Instantiate(knife, transform.position, transform.rotation);
         clone.AddForce(Vector2.left * bulletSpeed);
         clone.tag = "knife";
         Destroy(clone.gameObject, 3f);

@@ -68,17 +68,17 @@ public class L7Bullet : MonoBehaviour
 
         source.PlayOneShot(weaponSound, 2f);
         // All three share position, rotation and force, so only gravity spreads them apart.
-        clone = Instantiate(bullet, transform.position, transform.rotation) as Rigidbody2D;
+        clone = Instantiate(bullet, transform.position, transform.rotation);
         clone.AddForce(Vector2.left * bulletSpeed);
         clone.gravityScale = gravity1;
         clone.tag = "plasmaBullet";
         Destroy(clone.gameObject, 3f);
-        clone = Instantiate(bullet, transform.position, transform.rotation) as Rigidbody2D;
+        clone = Instantiate(bullet, transform.position, transform.rotation);
         clone.AddForce(Vector2.left * bulletSpeed);
         clone.gravityScale = gravity2;
         clone.tag = "plasmaBullet";
         Destroy(clone.gameObject, 3f);
-        clone = Instantiate(bullet, transform.position, transform.rotation) as Rigidbody2D;
+        clone = Instantiate(bullet, transform.position, transform.rotation);
         clone.AddForce(Vector2.left * bulletSpeed);
         // The third keeps the gravityScale set on the prefab.
         clone.tag = "plasmaBullet";

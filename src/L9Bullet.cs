@@ -89,17 +89,17 @@ public class L9Bullet : MonoBehaviour
         yield return new WaitForSeconds(waitTime); 
 
         source.PlayOneShot(weaponSound, 2f);
-        clone = Instantiate(bullet, transform.position, transform.rotation) as Rigidbody2D;
+        clone = Instantiate(bullet, transform.position, transform.rotation);
         clone.AddForce(Vector2.left * bulletSpeed);
         clone.gravityScale = gravity1;
         clone.tag = "plasmaBullet";
         Destroy(clone.gameObject, 3f);
-        clone = Instantiate(bullet, transform.position, transform.rotation) as Rigidbody2D;
+        clone = Instantiate(bullet, transform.position, transform.rotation);
         clone.AddForce(Vector2.left * bulletSpeed);
         clone.gravityScale = gravity2;
         clone.tag = "plasmaBullet";
         Destroy(clone.gameObject, 3f);
-        clone = Instantiate(bullet, transform.position, transform.rotation) as Rigidbody2D;
+        clone = Instantiate(bullet, transform.position, transform.rotation);
         clone.AddForce(Vector2.left * bulletSpeed);
         clone.tag = "plasmaBullet";
         Destroy(clone.gameObject, 3f);

@@ -70,7 +70,7 @@ public class magicBullet : MonoBehaviour
         // At the default angle of 150 degrees the direction is about (-0.87, 0.5).
         Vector3 direction = (Quaternion.AngleAxis(Sipangle, Vector3.forward) * Vector3.right);
 
-        clone = Instantiate(magic, transform.position, transform.rotation) as Rigidbody2D;
+        clone = Instantiate(magic, transform.position, transform.rotation);
         clone.AddForce(direction * bulletSpeed);
 
         source.PlayOneShot(fireBallSound, 2f);

@@ -62,21 +62,21 @@ public class plasmaBullet : MonoBehaviour
         // One sound covers the whole burst.
         source.PlayOneShot(plasmaSound, .6f);
         
-        clone = Instantiate(plasma, transform.position, transform.rotation) as Rigidbody2D;
+        clone = Instantiate(plasma, transform.position, transform.rotation);
         clone.AddForce(Vector2.left * bulletSpeed);
         clone.tag = "plasmaBullet";
         Destroy(clone.gameObject, 3f);
 
         yield return new WaitForSeconds(.15f);
 
-        clone = Instantiate(plasma, transform.position, transform.rotation) as Rigidbody2D;
+        clone = Instantiate(plasma, transform.position, transform.rotation);
         clone.AddForce(Vector2.left * bulletSpeed);
         clone.tag = "plasmaBullet";
         Destroy(clone.gameObject, 3f);
 
         yield return new WaitForSeconds(.15f);
 
-        clone = Instantiate(plasma, transform.position, transform.rotation) as Rigidbody2D;
+        clone = Instantiate(plasma, transform.position, transform.rotation);
         clone.AddForce(Vector2.left * bulletSpeed);
         clone.tag = "plasmaBullet";
         Destroy(clone.gameObject, 3f);

@@ -143,7 +143,7 @@ public class uziBullet : MonoBehaviour
         if (slepice.slepiceAlive && !slepice.slepiceRB.isKinematic)
         {
             // Clone the bullet prefab and set its position and rotation based on the gun's transform.
-            clone = Instantiate(bullet, transform.position, transform.rotation) as Rigidbody2D;
+            clone = Instantiate(bullet, transform.position, transform.rotation);
             clone.AddForce(Vector2.right * bulletSpeed); // Add forward force to the bullet.
             clone.tag = "bullet";
             // Each bullet is removed after 1.2 seconds whether or not it hit anything.
