@@ -21,8 +21,7 @@ public class menuButton : MonoBehaviour {
 		if (!GameManager.gameLost && Input.GetMouseButtonUp(0) && !VyskakovaciMenu.activeSelf) {
 			VyskakovaciMenu.SetActive (true);
 			yield return new WaitUntil(() =>{
-				bool x = true;
-				return VyskakovaciMenu.activeSelf == x;
+				return VyskakovaciMenu.activeSelf;
 			});
 			
 			// Time and physics stop together, because a zero timeScale on its own leaves the
