@@ -40,9 +40,9 @@ public class KnifeBullet : MonoBehaviour
         // sweep.
         if(!enemy.enemyAlive && clone != null)
         {
-            GameObject[] allPlasmaToDestroy = GameObject.FindGameObjectsWithTag("knife");
+            GameObject[] allKnivesToDestroy = GameObject.FindGameObjectsWithTag("knife");
 
-            foreach (GameObject handle in allPlasmaToDestroy)
+            foreach (GameObject handle in allKnivesToDestroy)
             {
                 Destroy(handle);
             }

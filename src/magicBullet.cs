@@ -43,9 +43,9 @@ public class magicBullet : MonoBehaviour
             }
             if (enemy.enemyAlive == false && clone != null)
             {
-                GameObject[] allPlasmaToDestroy = GameObject.FindGameObjectsWithTag("fireball");
+                GameObject[] allFireballsToDestroy = GameObject.FindGameObjectsWithTag("fireball");
 
-                foreach (GameObject handle in allPlasmaToDestroy)
+                foreach (GameObject handle in allFireballsToDestroy)
                 {
                     Destroy(handle);
                 }
@@ -55,9 +55,9 @@ public class magicBullet : MonoBehaviour
         // This sweep runs every frame, independent of the shot timer above.
         if(enemy.enemyAlive == false && clone != null)
         {
-            GameObject[] allPlasmaToDestroy = GameObject.FindGameObjectsWithTag("fireball");
+            GameObject[] allFireballsToDestroy = GameObject.FindGameObjectsWithTag("fireball");
 
-            foreach (GameObject handle in allPlasmaToDestroy)
+            foreach (GameObject handle in allFireballsToDestroy)
             {
                 Destroy(handle);
             }

@@ -74,12 +74,12 @@ public class minigunBullet : MonoBehaviour
 		if (slepice.slepiceAlive == false && clone != null)
 		{
 			shells.SetActive (false);
-			GameObject[] health = GameObject.FindGameObjectsWithTag("bullet");
-			foreach(GameObject hazard in health)
+			GameObject[] allBulletsToDisable = GameObject.FindGameObjectsWithTag("bullet");
+			foreach(GameObject handle in allBulletsToDisable)
 			{
 
 				// Each bullet must carry a BoxCollider2D.
-				hazard.GetComponent<BoxCollider2D>().enabled = false;
+				handle.GetComponent<BoxCollider2D>().enabled = false;
 			}
 		}
 	}

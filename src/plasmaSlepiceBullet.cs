@@ -39,12 +39,12 @@ public class plasmaSlepiceBullet : MonoBehaviour {
 		}
 		if (slepice.slepiceAlive == false && clone != null)
 		{
-			GameObject[] health = GameObject.FindGameObjectsWithTag("bullet");
-			foreach(GameObject hazard in health)
+			GameObject[] allBulletsToDisable = GameObject.FindGameObjectsWithTag("bullet");
+			foreach(GameObject handle in allBulletsToDisable)
 			{
 
 				// Plasma shots must carry a CircleCollider2D, unlike the box-collider bullets.
-				hazard.GetComponent<CircleCollider2D>().enabled = false;
+				handle.GetComponent<CircleCollider2D>().enabled = false;
 			}
 		}
 	}

@@ -35,10 +35,10 @@ public class sekeraBullet : MonoBehaviour
     /// </summary>
     private static void destroyClone()
     {
-        GameObject[] health = GameObject.FindGameObjectsWithTag("sekera");
-        foreach (GameObject hazard in health)
+        GameObject[] allSekeraToDestroy = GameObject.FindGameObjectsWithTag("sekera");
+        foreach (GameObject handle in allSekeraToDestroy)
         {
-            Destroy(hazard);
+            Destroy(handle);
         }
     }
 

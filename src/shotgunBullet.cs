@@ -35,11 +35,11 @@ public class shotgunBullet : MonoBehaviour
 		// Bullets lose their colliders on the hero's death; each needs a BoxCollider2D.
 		if (slepice.slepiceAlive == false && clone != null)
 		{
-			GameObject[] health = GameObject.FindGameObjectsWithTag("bullet");
-			foreach(GameObject hazard in health)
+			GameObject[] allBulletsToDisable = GameObject.FindGameObjectsWithTag("bullet");
+			foreach(GameObject handle in allBulletsToDisable)
 			{
 
-				hazard.GetComponent<BoxCollider2D>().enabled = false;
+				handle.GetComponent<BoxCollider2D>().enabled = false;
 			}
 		}
 	}

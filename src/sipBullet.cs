@@ -50,18 +50,18 @@ public class sipBullet : MonoBehaviour
         // On enemy death every object tagged "sip" is destroyed, from any shooter.
         if (levelName == "level8" && (enemy.enemyAlive == false && clone != null))
         {
-            GameObject[] health = GameObject.FindGameObjectsWithTag("sip");
-            foreach (GameObject hazard in health)
+            GameObject[] allSipToDestroy = GameObject.FindGameObjectsWithTag("sip");
+            foreach (GameObject handle in allSipToDestroy)
             {
-                Destroy(hazard);
+                Destroy(handle);
             }
         }
         if (enemy.enemyAlive == false && clone != null)
         {
-            GameObject[] health = GameObject.FindGameObjectsWithTag("sip");
-            foreach (GameObject hazard in health)
+            GameObject[] allSipToDestroy = GameObject.FindGameObjectsWithTag("sip");
+            foreach (GameObject handle in allSipToDestroy)
             {
-                Destroy(hazard);
+                Destroy(handle);
             }
         }
 	}

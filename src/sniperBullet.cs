@@ -38,11 +38,11 @@ public class sniperBullet : MonoBehaviour {
 		if (slepice.slepiceAlive == false && clone != null)
 		{
 			shells.SetActive (false);
-			GameObject[] health = GameObject.FindGameObjectsWithTag("bullet");
-			foreach(GameObject hazard in health)
+			GameObject[] allBulletsToDisable = GameObject.FindGameObjectsWithTag("bullet");
+			foreach(GameObject handle in allBulletsToDisable)
 			{
 
-				hazard.GetComponent<BoxCollider2D>().enabled = false;
+				handle.GetComponent<BoxCollider2D>().enabled = false;
 			}
 		}
 	}

@@ -110,12 +110,12 @@ public class uziBullet : MonoBehaviour
         {
             shells.SetActive(false);
 
-            GameObject[] bullet = GameObject.FindGameObjectsWithTag("bullet");
-            foreach (GameObject i in bullet)
+            GameObject[] allBulletsToDisable = GameObject.FindGameObjectsWithTag("bullet");
+            foreach (GameObject handle in allBulletsToDisable)
             {
                 // Every object tagged "bullet" must carry a BoxCollider2D, or GetComponent returns
                 // null and this throws.
-                i.GetComponent<BoxCollider2D>().enabled = false;
+                handle.GetComponent<BoxCollider2D>().enabled = false;
             }
         }
     }
