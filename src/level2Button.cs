@@ -16,7 +16,8 @@ public class level2Button : MonoBehaviour {
 		
 		// Moves the camera down to the weapon row and records level 2 for the next button.
 		if (Input.GetMouseButtonDown(0)) {
-			cameraMenu.DOLocalMoveY (-20f, 0.3f);									GameManager.levelSelected = 2;
+			cameraMenu.DOLocalMoveY (-20f, 0.3f);
+			GameManager.levelSelected = 2;
 		}
 	}
 }
