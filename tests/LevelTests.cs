@@ -124,7 +124,7 @@ public class LevelTests
 			if (chicken.position.y < 0) Player.Tap(); else Host.Frame();
 			if (chicken.position.y < 0) frame++;
 			foreach (GameObject shot in GameObject.FindGameObjectsWithTag("bullet"))
-				if (shot.name.Contains("Shot") && seen.Add(shot)) times.Add(frame / 60f);
+				if (shot.name.Contains("Shot") && seen.Add(shot)) times.Add(frame * Host.FrameTime);
 			Assert.DoesNotContain(seen, s => s != null && s.transform.position.x > 9);
 		}
 		return times;
@@ -179,7 +179,7 @@ public class LevelTests
 		var seen = new Dictionary<GameObject, int>();
 		for (int i = 0; i < 120; i++)
 		{
-			Player.Fly(1f / 60);
+			Player.Fly(Host.FrameTime);
 			GameObject[] shots = GameObject.FindGameObjectsWithTag(tag);
 			foreach (GameObject s in shots.Where(s => s.name == "arrow(Clone)" && seen.ContainsKey(s) && seen[s] < i - 3))
 			{
@@ -230,7 +230,7 @@ public class LevelTests
 		for (int i = 0; i < 60 * 30 && !GameManager.gameWin; i++)
 		{
 			int hits = birds.Count;
-			Player.Fly(1f / 60);
+			Player.Fly(Host.FrameTime);
 			if (GameManager.gameWin) break;
 			Assert.Equal(1 - 0.1f * birds.Count, Bar.localScale.x, 3);
 			if (birds.Count > hits) Assert.True(Bar.localScale.x < last);
